@@ -42,6 +42,7 @@ public class Hit_Body : AS_BulletHiter {
 				if(counterLabel.GetComponent<DeerCount>().AnimalLeft+1<counterLabel.GetComponent<DeerCount>().AnimalCount){
 					Instantiate(RootObject);
 				}
+				counterLabel.GetComponent<DeerCount>().AnimalLeft++;
 				// Adds 30 seconds below 30, else caps at 59: 20 becomes 50, 45 becomes 59.
 				if(timerLabel.GetComponent<timer>().Seconds<30){
 					timerLabel.GetComponent<timer>().Seconds += 30;

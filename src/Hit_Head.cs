@@ -30,6 +30,7 @@ public class Hit_Head : AS_BulletHiter {
 			if(counterLabel.GetComponent<DeerCount>().AnimalLeft+1<counterLabel.GetComponent<DeerCount>().AnimalCount){
 				Instantiate(RootObject);
 			}
+			counterLabel.GetComponent<DeerCount>().AnimalLeft++;
 
 			if(TimerLabel.GetComponent<timer>().Seconds<30){
 				TimerLabel.GetComponent<timer>().Seconds += 30;

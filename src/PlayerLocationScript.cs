@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Picks an index into PlayerLocation in Awake, before any Start runs.
+/// Picks an index into PlayerLocation in Awake, before any Start runs, and puts the Player there.
 /// </summary>
 public class PlayerLocationScript : MonoBehaviour
 {
@@ -11,7 +11,8 @@ public class PlayerLocationScript : MonoBehaviour
 
     void Awake()
     {
-        random = Random.Range(0, PlayerLocation.Length - 1);
+        random = Random.Range(0, PlayerLocation.Length);
+        Player.transform.position = PlayerLocation[random].transform.position;
     }
 
 }

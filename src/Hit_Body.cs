@@ -40,7 +40,7 @@ public class Hit_Body : AS_BulletHiter {
 			if(maxhits <=0 ){
 				RootObject.SendMessage("Death");
 				if(counterLabel.GetComponent<DeerCount>().AnimalLeft+1<counterLabel.GetComponent<DeerCount>().AnimalCount){
-					Instantiate(RootObject);
+					Instantiate(RootObject).name = RootObject.name;
 				}
 				counterLabel.GetComponent<DeerCount>().AnimalLeft++;
 				// Adds 30 seconds below 30, else caps at 59: 20 becomes 50, 45 becomes 59.

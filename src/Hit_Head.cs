@@ -28,7 +28,7 @@ public class Hit_Head : AS_BulletHiter {
 
 			// Spawns a copy only while AnimalLeft plus one is below AnimalCount.
 			if(counterLabel.GetComponent<DeerCount>().AnimalLeft+1<counterLabel.GetComponent<DeerCount>().AnimalCount){
-				Instantiate(RootObject);
+				Instantiate(RootObject).name = RootObject.name;
 			}
 			counterLabel.GetComponent<DeerCount>().AnimalLeft++;
 

@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 using UnityEngine.Advertisements;
 
@@ -6,14 +7,15 @@ public class UnityServiceAds : MonoBehaviour {
     private string gameId = "YOUR_UNITY_ADS_GAME_ID";
     
     // Use this for initialization
-    void Start () {
+    IEnumerator Start () {
         Debug.Log("gameID: "+gameId);
         if (Advertisement.isSupported)
         {
             // The second argument turns on test mode.
             Advertisement.Initialize(gameId, true);
         }
-        // Shows the rewarded placement as soon as this object starts.
+        // Shows the rewarded placement once it is loaded, so never where ads are unsupported.
+        while (!Advertisement.IsReady("rewardedVideo")) { yield return null; }
         ShowRewardedVideo();
     }
 

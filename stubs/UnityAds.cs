@@ -1,5 +1,6 @@
-// Stand-in for Unity Ads (namespace UnityEngine.Advertisements): no ad network, no video. Show answers
-// at once, Finished once initialized, else Failed.
+// Stand-in for Unity Ads (namespace UnityEngine.Advertisements): no ad network, no video. Initialize
+// is answered in the next frame, as the real service answers later; Show answers at once, Finished
+// once initialized, else Failed.
 using System;
 
 namespace UnityEngine.Advertisements
@@ -14,9 +15,17 @@ namespace UnityEngine.Advertisements
 	public static class Advertisement
 	{
 		public static bool isSupported = true;
-		public static bool isInitialized;
+		static int initializedFrame = int.MaxValue;
 
-		public static void Initialize (string gameId, bool testMode) { isInitialized = true; }
+		public static bool isInitialized
+		{
+			get { return Time.frameCount >= initializedFrame; }
+			set { initializedFrame = value ? Time.frameCount : int.MaxValue; }
+		}
+
+		public static void Initialize (string gameId, bool testMode) { initializedFrame = Math.Min(initializedFrame, Time.frameCount + 1); }
+
+		public static bool IsReady (string placementId) { return isInitialized; }
 
 		public static void Show (string placementId, ShowOptions options)
 		{

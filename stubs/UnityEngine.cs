@@ -16,12 +16,13 @@ namespace UnityEngine
 		public static implicit operator bool (Object obj) { return obj != null && !obj.destroyed; }
 
 		// Copies a GameObject with its children and components; fields that pointed into the
-		// original hierarchy point into the copy.
+		// original hierarchy point into the copy. As in Unity, the copy's name ends in "(Clone)".
 		public static Object Instantiate (Object original)
 		{
 			var map = new Dictionary<Object, Object>();
 			var clones = new List<Component>();
 			var copy = Copy((GameObject)original, map, clones);
+			copy.name += "(Clone)";
 			foreach (var clone in clones)
 				for (var type = clone.GetType(); type != typeof(Object); type = type.BaseType)
 					foreach (var field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
@@ -168,6 +169,7 @@ namespace UnityEngine
 	{
 		public static float timeScale = 1;
 		public static float deltaTime;
+		public static int frameCount { get; internal set; }
 	}
 
 	public static class Input
@@ -220,12 +222,14 @@ namespace UnityEngine
 		internal static HashSet<KeyCode> keys = new HashSet<KeyCode>(), nextKeys = new HashSet<KeyCode>();
 		internal static readonly List<GameObject> destroyed = new List<GameObject>();
 		internal static string pendingLevel;
+		static readonly List<KeyValuePair<MonoBehaviour, IEnumerator>> coroutines = new List<KeyValuePair<MonoBehaviour, IEnumerator>>();
 
 		public static void PressKey (KeyCode key) { nextKeys.Add(key); }
 
 		// Runs one frame; tells whether anything awoke, started or was loaded in it.
 		public static bool Frame (float seconds)
 		{
+			Time.frameCount++;
 			Time.deltaTime = seconds * Time.timeScale;
 			keys = nextKeys;
 			nextKeys = new HashSet<KeyCode>();
@@ -236,6 +240,13 @@ namespace UnityEngine
 				if (behaviour.awoken && !behaviour.started) { behaviour.started = busy = true; Call(behaviour, "Start"); }
 			foreach (var behaviour in Live())
 				if (behaviour.started) Call(behaviour, "Update");
+			// A coroutine (such as an IEnumerator Start) goes on after the Updates while its object is
+			// in the scene and active.
+			foreach (var routine in coroutines.ToArray())
+			{
+				var obj = routine.Key.gameObject;
+				if (!obj || !obj.activeInHierarchy || !routine.Value.MoveNext()) coroutines.Remove(routine);
+			}
 			foreach (var obj in destroyed) Remove(obj);
 			destroyed.Clear();
 			if (pendingLevel != null)
@@ -271,7 +282,8 @@ namespace UnityEngine
 		{
 			var found = target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
 			if (found == null) return false;
-			found.Invoke(target, null);
+			if (found.Invoke(target, null) is IEnumerator routine && routine.MoveNext())
+				coroutines.Add(new KeyValuePair<MonoBehaviour, IEnumerator>((MonoBehaviour)target, routine));
 			return true;
 		}
 	}

@@ -196,7 +196,10 @@ public class GameTests
 		Do("shoot Dragon Body");
 		Assert.Equal("1/3", Text("CounterLabel"));
 		Assert.Equal(50, Countdown().Seconds);
-		Do("shoot Dragon Head");
+		// The copy keeps the dragon's rule: two body shots.
+		Do("shoot Dragon Body");
+		Do("shoot Dragon Body");
+		Assert.Equal("2/3", Text("CounterLabel"));
 		Assert.Equal(59, Countdown().Seconds);
 	}
 
@@ -255,6 +258,6 @@ public class GameTests
 		Advertisement.isInitialized = false;
 		Do("load Level 1");
 		Do("shoot Bystander");
-		Assert.Contains("Error: Video failed to show", console.ToString());
+		Assert.DoesNotContain("Video failed", console.ToString());
 	}
 }

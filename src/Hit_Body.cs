@@ -3,7 +3,7 @@ using UnityEngine;
 [RequireComponent(typeof(CapsuleCollider))]
 public class Hit_Body : AS_BulletHiter {
 	int hitCount;
-	int maxhits;
+	int maxHits;
 	public bool headshot;
 	private GameObject timerLabel;
 	private GameObject counterLabel;
@@ -15,10 +15,10 @@ public class Hit_Body : AS_BulletHiter {
 		counterLabel = GameObject.FindGameObjectWithTag("CounterLabel");
 		// Name must match exactly; dragons die after 2 body hits, others after 4.
 		if(RootObject.name.Equals("Dragon")){
-			maxhits = 2;
+			maxHits = 2;
 		}
 		else {
-			maxhits=4;
+			maxHits=4;
 		}
 	}
 
@@ -33,11 +33,11 @@ public class Hit_Body : AS_BulletHiter {
 		}
 		else {
 
-			maxhits = maxhits -1;
+			maxHits = maxHits -1;
 
 			//体位點-1
 			// 點數等等到為0時, 動物死
-			if(maxhits <=0 ){
+			if(maxHits <=0 ){
 				RootObject.SendMessage("Death");
 				if(counterLabel.GetComponent<DeerCount>().AnimalLeft+1<counterLabel.GetComponent<DeerCount>().AnimalCount){
 					Instantiate(RootObject).name = RootObject.name;

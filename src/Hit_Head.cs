@@ -2,13 +2,13 @@ using UnityEngine;
 
 [RequireComponent(typeof(CapsuleCollider))]
 public class Hit_Head : AS_BulletHiter {
-	private GameObject TimerLabel;
+	private GameObject timerLabel;
 	private GameObject counterLabel;
 	private int maxHits;
 
 	// Use this for initialization
 	void Start () {
-		TimerLabel = GameObject.FindGameObjectWithTag("TimerLabel");
+		timerLabel = GameObject.FindGameObjectWithTag("TimerLabel");
 		counterLabel = GameObject.FindGameObjectWithTag("CounterLabel");
 		// Head hits run out faster: one for a dragon, two otherwise, counted apart from body hits.
 		if(RootObject.name.Equals("Dragon")){
@@ -32,10 +32,10 @@ public class Hit_Head : AS_BulletHiter {
 			}
 			counterLabel.GetComponent<DeerCount>().AnimalLeft++;
 
-			if(TimerLabel.GetComponent<timer>().Seconds<30){
-				TimerLabel.GetComponent<timer>().Seconds += 30;
+			if(timerLabel.GetComponent<timer>().Seconds<30){
+				timerLabel.GetComponent<timer>().Seconds += 30;
 			}else{
-				TimerLabel.GetComponent<timer>().Seconds = 59 ;
+				timerLabel.GetComponent<timer>().Seconds = 59 ;
 			}
 		}
 		else{
